@@ -38,6 +38,7 @@ public class JStore:MonoBehaviour
 	void Start () 
 	{
 		checkLocks();
+		Billing.purchaseFailedEvent+=purchaseFailedEvent;
 		// The lock starts open so the first press is accepted.
 		onTimeclick=false;
 	}
@@ -73,6 +74,7 @@ public class JStore:MonoBehaviour
 			AudioSource.PlayClipAtPoint(Resources.Load("Click") as AudioClip,GameObject.FindWithTag("MainCamera").transform.position);
 			Debug.Log("Btn Click1");
 			onTimeclick=true;
+			Billing.purchase("noads");
 		}
 
 		if(btn2.GetScreenRect().Contains(position) && !onTimeclick)
@@ -80,6 +82,7 @@ public class JStore:MonoBehaviour
 			AudioSource.PlayClipAtPoint(Resources.Load("Click") as AudioClip,GameObject.FindWithTag("MainCamera").transform.position);
 			Debug.Log("Btn Click2");
 			onTimeclick=true;
+			Billing.purchase("unlockguns");
 		}
 
 		if(btn3.GetScreenRect().Contains(position) && !onTimeclick)
@@ -87,6 +90,7 @@ public class JStore:MonoBehaviour
 			AudioSource.PlayClipAtPoint(Resources.Load("Click") as AudioClip,GameObject.FindWithTag("MainCamera").transform.position);
 			Debug.Log("Btn Click3");
 			onTimeclick=true;
+			Billing.purchase("unlockgunslevels");
 		}
 	}
 }
