@@ -22,7 +22,7 @@ public class ArrowPanelAnimation:MonoBehaviour
 			{
 				if(backward)
 			 	offset*=-1;			 	
-			renderer.materials[indexValue].mainTextureOffset=new Vector2(renderer.material.mainTextureOffset.x,offset);
+			renderer.materials[indexValue].mainTextureOffset=new Vector2(renderer.materials[indexValue].mainTextureOffset.x,offset);
 				if(offset>=10||offset<=-10)
 			 	{
 			 		offset=0;
@@ -32,7 +32,7 @@ public class ArrowPanelAnimation:MonoBehaviour
 			{
 			 	if(ToLeft)
 			 	offset*=-1;
-			renderer.materials[indexValue].mainTextureOffset=new Vector2(offset,renderer.material.mainTextureOffset.y);
+			renderer.materials[indexValue].mainTextureOffset=new Vector2(offset,renderer.materials[indexValue].mainTextureOffset.y);
 				if(offset>=10||offset<=-10)
 			 	{
 			 		offset=0;

@@ -24,7 +24,8 @@ public class Camcheck:MonoBehaviour
 		if(col.gameObject.tag=="Camtrigger")
 		{		
 			// The current view is saved before waitforcam overwrites camview, so it can be
-			// restored.
+			// restored; a trigger during a wait keeps the view saved before it.
+			if(!iscamcheck)
 			camvalue=camfollow.camview;
 			StartCoroutine(waitforcam());
 			

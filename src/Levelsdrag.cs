@@ -16,13 +16,13 @@ public class Levelsdrag:MonoBehaviour
 		{
 		pos2=Input.mousePosition;
 		
-		// Two divisions by 10000 make the move tiny. Only rightward drags over 10 pixels pass the
-		// test. For example, 100 px gives drag 0.01 and a shift of 0.000001.
+		// While held, the strip moves each frame by the drag so far over 10000, either way, once
+		// that passes 10 pixels. For example, 100 px moves it 0.01 a frame.
 		float drag=(pos2.x-pos1.x)/10000;
 		print("asdfa "+drag);
-		if(drag>0.001f)
+		if(drag>0.001f||drag<-0.001f)
 			{			
-			iTween.MoveTo(Parent.gameObject,iTween.Hash("x",(Parent.position.x)+(drag)/10000,"time",0,"delay",0,"easetype","easeiNExpo"));
+			iTween.MoveTo(Parent.gameObject,iTween.Hash("x",(Parent.position.x)+(drag),"time",0,"delay",0,"easetype","easeiNExpo"));
 			}
 		}
 	}

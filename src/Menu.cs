@@ -250,7 +250,7 @@ void Menudown(){
 /// screen is opened.
 /// </summary>
 void Fadein(){
-	iTween.FadeTo(GameObject.Find("Facebook"),iTween.Hash("alpha",0.5f,"time",1.0f,"dealy",0.01f,"easetype","easeOutExpo"));
+	iTween.FadeTo(GameObject.Find("Facebook"),iTween.Hash("alpha",0.5f,"time",1.0f,"delay",0.01f,"easetype","easeOutExpo"));
 	iTween.FadeTo(GameObject.Find("Levelplay"),iTween.Hash("alpha",0,"time",0.1f,"delay",0.25,"easetype","easeOutExpo"));
 		iTween.FadeTo(GameObject.Find("Level1"),iTween.Hash("alpha",0,"time",0.1f,"delay",0.1f,"easetype","easeOutExpo"));
 		iTween.FadeTo(GameObject.Find("Level2"),iTween.Hash("alpha",0,"time",0.1f,"delay",0.1f,"easetype","easeOutExpo"));
@@ -293,7 +293,7 @@ void Initiateplayerpref(){
 		PlayerPrefs.SetString(gameEnum.Train5unlocked,"false");
 	}
 	if(!PlayerPrefs.HasKey(gameEnum.Money)){
-		PlayerPrefs.SetString(gameEnum.Money,"0");
+		PlayerPrefs.SetInt(gameEnum.Money,0);
 	}
 
 }

@@ -39,13 +39,17 @@ void Update () {
 		// the remaining distance each frame.
 		transform.position=Vector3.Lerp(transform.position,GameObject.Find("camview5").transform.position,1.5f*Time.deltaTime);
 		transform.LookAt(Player1.transform);
+		speed=0;
 	}
 	else if(Menu.inlevel){
+	// Once on each entry to the level view: slow for half a second, then faster.
+	if(speed==0)
 	StartCoroutine(waitforspeed());
 	transform.position=Vector3.Lerp(transform.position,GameObject.Find("camviewtop").transform.position,speed*Time.deltaTime);
 	transform.LookAt(Player1.transform);
 	}
 	else{
+	speed=0;
 	if(camview==1){
 		transform.position=Vector3.Lerp(transform.position,GameObject.Find("Intro").transform.position,0.5f*Time.deltaTime);
 		transform.LookAt(GameObject.Find("Body_Main01").transform);

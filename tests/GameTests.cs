@@ -67,8 +67,11 @@ public class GameTests
 	[Fact]
 	public void Level_page_opens_pages_the_strip_and_takes_only_unlocked_levels()
 	{
-		Run("wait 7", "click Play", "wait 1");
+		Run("wait 7");
+		float far = (Find("Camera").transform.position - Find("camviewtop").transform.position).magnitude;
+		Run("click Play", "wait 1");
 		Assert.True(Menu.inlevel);
+		Assert.True((Find("Camera").transform.position - Find("camviewtop").transform.position).magnitude < far / 2);
 		Assert.Equal(0.5f, Alpha("Level1"), 3);
 		Run("click Level2");
 		Assert.False(Menu.isupgrade);
@@ -77,7 +80,9 @@ public class GameTests
 		Run("click Levelprevious", "wait 1");
 		Assert.Equal(0, Find("LevelsDrag").transform.position.x, 3);
 		Run("drag Levelbg 200", "wait 0.1");
-		Assert.True(Find("LevelsDrag").transform.position.x > 0);
+		Assert.True(Find("LevelsDrag").transform.position.x > 0.01f);
+		Run("drag Levelbg -400", "wait 0.1");
+		Assert.True(Find("LevelsDrag").transform.position.x < -0.01f);
 		Run("click Levelhome");
 		Assert.False(Menu.inlevel);
 		Run("click Level1");
@@ -169,6 +174,7 @@ public class GameTests
 		Run("move Train 0 0 40", "wait 0.1");
 		Assert.InRange(camfollow.camview, 4, 5);
 		Assert.True(Camcheck.iscamcheck);
+		Run("move Train 0 0 30", "wait 0.1", "move Train 0 0 40", "wait 0.1");
 		Run("wait 6");
 		Assert.Equal(1, camfollow.camview);
 		Assert.False(Camcheck.iscamcheck);
