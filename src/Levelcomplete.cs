@@ -117,7 +117,7 @@ public class Levelcomplete: MonoBehaviour
 	}
 	void clickcontrol(Vector2 pos)
 	{		
-		if(runrun3d2Gui.guiTexture.GetScreenRect().Contains(pos) && OBMENOAdsManager.Instance)
+		if(runrun3d2Gui.GetScreenRect().Contains(pos) && OBMENOAdsManager.Instance)
 		{
           OBMENOAdsManager.Instance.Share();
         }

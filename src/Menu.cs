@@ -62,8 +62,7 @@ void Start () {
 	else{
 	Invoke("LevelComAd",.64f);
 	Upgradepage.mee.Upgradeup();
-	int lev=Leveltarget.currentlevel+1;
-	Levelnumber=lev;
+	Levelnumber=Leveltarget.currentlevel+1;
 		// Cleared so the next load of this scene shows the plain menu again.
 		islevelcomplete=false;	
 }

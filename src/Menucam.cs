@@ -38,7 +38,7 @@ void Update () {
 		// Lerp by k*deltaTime eases toward the target. At 60 fps, 1.5*0.0167 covers about 2.5% of
 		// the remaining distance each frame.
 		transform.position=Vector3.Lerp(transform.position,GameObject.Find("camview5").transform.position,1.5f*Time.deltaTime);
-		transform.LookAt(Player1.transform);
+		transform.LookAt(Player1);
 		speed=0;
 	}
 	else if(Menu.inlevel){
@@ -46,7 +46,7 @@ void Update () {
 	if(speed==0)
 	StartCoroutine(waitforspeed());
 	transform.position=Vector3.Lerp(transform.position,GameObject.Find("camviewtop").transform.position,speed*Time.deltaTime);
-	transform.LookAt(Player1.transform);
+	transform.LookAt(Player1);
 	}
 	else{
 	speed=0;
@@ -56,15 +56,15 @@ void Update () {
 	}
 	if(camview==2){
 		transform.position=Vector3.Lerp(transform.position,GameObject.Find("camview2").transform.position,1.5f*Time.deltaTime);
-		transform.LookAt(Player1.transform);
+		transform.LookAt(Player1);
 	}
 	if(camview==3){
 		transform.position=Vector3.Lerp(transform.position,GameObject.Find("camview3").transform.position,1.5f*Time.deltaTime);
-		transform.LookAt(Player1.transform);
+		transform.LookAt(Player1);
 	}
 	if(camview==4){
 		transform.position=Vector3.Lerp(transform.position,GameObject.Find("camview4").transform.position,1.5f*Time.deltaTime);
-		transform.LookAt(Player1.transform);
+		transform.LookAt(Player1);
 	}
 	if(camview==5){
 		transform.position=Vector3.Lerp(transform.position,GameObject.Find("camview5").transform.position,1.5f*Time.deltaTime);

@@ -46,12 +46,12 @@ public class SoundOnOff : MonoBehaviour
 	 if(PlayerPrefs.GetString("Sound")!= "On")
 	 {
 		AudioListener.volume=0.0f;	
- 		transform.guiTexture.guiTexture.texture=OffTexture;			
+ 		transform.guiTexture.texture=OffTexture;			
 	 }
 	 else
 	 {
 		AudioListener.volume=1.0f;
-		transform.guiTexture.guiTexture.texture=onTexture;		
+		transform.guiTexture.texture=onTexture;		
 	 }
 	}
 	
@@ -59,7 +59,7 @@ public class SoundOnOff : MonoBehaviour
 	{
 	 if(PlayerPrefs.GetString("Sound")!= "On")
 	 {
-		transform.guiTexture.guiTexture.texture=onTexture;
+		transform.guiTexture.texture=onTexture;
 		Debug.Log("On");
 		PlayerPrefs.SetString("Sound","On");							
 		AudioListener.volume=1.0f;	
@@ -67,7 +67,7 @@ public class SoundOnOff : MonoBehaviour
 	 else
 	 {
 		AudioListener.volume=0.0f;	
-		transform.guiTexture.guiTexture.texture=OffTexture;
+		transform.guiTexture.texture=OffTexture;
 		PlayerPrefs.SetString("Sound","Off");	
 		Debug.Log("Off");
 	 }
