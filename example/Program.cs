@@ -1,4 +1,4 @@
-// The start: a short host that does the engine's part. It builds each scene in code with just the
+// A short host that does the engine's part. It builds each scene in code with just the
 // objects the scripts look up and the components the scene would hold (public fields set as an
 // inspector would, blank placeholder textures), runs frames and takes typed commands.
 using System;

@@ -49,7 +49,7 @@ public class JStore:MonoBehaviour
 	/// <summary>
 	/// Clears the click lock so the store buttons respond again after a failed purchase.
 	/// </summary>
-	void purchaseFailedEvent(string error,int ttt)
+	void purchaseFailedEvent(string error,int errorCode)
 	{
 		onTimeclick=false;
 	}

@@ -4,8 +4,9 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job, driven through the example host's scenes and commands. The tests share the
-// engine's static state and prefs file, so they run one at a time, each from a clean prefs file.
+// One test for each part of the game, driven through the example host's scenes and commands. The
+// tests share the engine's static state and prefs file, so they run one at a time, each from a
+// clean prefs file.
 public class GameTests
 {
 	readonly StringWriter output = new StringWriter();
